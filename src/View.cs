@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Base screen; subclasses build and cache the element tree in view.
+/// </summary>
+public class View : MonoBehaviour {
+    protected DFElement view;
+
+    public View() {
+    }
+
+    // Use this for initialization
+    void Start() {
+    }
+
+    /// <summary>
+    /// Drops the cached tree so the next GetView builds it again.
+    /// </summary>
+    public virtual void Remove() {
+        view = null;
+    }
+
+    public virtual DFElement GetView() {
+        return view;
+    }
+}

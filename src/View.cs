@@ -14,9 +14,12 @@ public class View : MonoBehaviour {
     }
 
     /// <summary>
-    /// Drops the cached tree so the next GetView builds it again.
+    /// Hides the tree on the screen and drops it, so the next GetView builds it again.
     /// </summary>
     public virtual void Remove() {
+        if (view != null) {
+            view.Show(false);
+        }
         view = null;
     }
 

@@ -131,6 +131,9 @@ public static class Host {
         }
         // Object names may hold spaces: all words between the command and the last.
         GameObject target = GameObject.Find(string.Join(" ", w.Skip(1).Take(Math.Max(1, w.Length - 2))));
+        if (!target && (w[0] == "contact" || w[0] == "call")) {
+            Console.WriteLine("no such object: " + line);
+        }
         switch (w[0]) {
             case "wait":
                 for (int i = 0; i < Number(w[1]) / Step && !Player.Quitted; i++) {

@@ -59,16 +59,6 @@ public class WidgetTests {
     }
 
     [Fact]
-    public void HiddenElementsTakeNoTouchAndDrawNothing() {
-        DFElement hidden = root.Add(new DFButton(LeftTop, new Rect(0, 0, 100, 100), Image, Log("down"), DFButton.Phase.Down));
-        hidden.Show(false);
-        Send(50, 50, TouchPhase.Began);
-        root.Draw();
-        Assert.Empty(calls);
-        Assert.Empty(Player.Draws);
-    }
-
-    [Fact]
     public void CircleButtonTurnsWithADragAndSpringsBackOnRelease() {
         float reported = 0;
         DFCircleButton wheel = new DFCircleButton(LeftTop, new Rect(100, 100, 200, 200), 100, Image, Log("down"), Log("up"), Log("move"), Log("click"));

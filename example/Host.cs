@@ -124,15 +124,20 @@ public static class Host {
         Player.Frame(Step);
     }
 
+    // Object names may hold spaces: all words between the command and the last.
+    static GameObject Target(string[] w) {
+        string name = string.Join(" ", w.Skip(1).Take(Math.Max(1, w.Length - 2)));
+        GameObject target = GameObject.Find(name);
+        if (!target) {
+            Console.WriteLine("no such object: " + name);
+        }
+        return target;
+    }
+
     public static void Command(string line) {
         string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0 || w[0].StartsWith("#")) {
             return;
-        }
-        // Object names may hold spaces: all words between the command and the last.
-        GameObject target = GameObject.Find(string.Join(" ", w.Skip(1).Take(Math.Max(1, w.Length - 2))));
-        if (!target && (w[0] == "contact" || w[0] == "call")) {
-            Console.WriteLine("no such object: " + line);
         }
         switch (w[0]) {
             case "wait":
@@ -156,6 +161,7 @@ public static class Host {
                 break;
             case "contact":
                 // The physics engine reports contacts with enabled colliders only.
+                GameObject target = Target(w);
                 Collider collider = target ? target.GetComponent<Collider>() : null;
                 if (collider && collider.enabled) {
                     GameObject.Find("DorvotroCar").SendMessage("OnTriggerEnter", collider);
@@ -163,8 +169,9 @@ public static class Host {
                 Player.Frame(Step);
                 break;
             case "call":
-                if (target) {
-                    target.SendMessage(w[w.Length - 1]);
+                GameObject receiver = Target(w);
+                if (receiver) {
+                    receiver.SendMessage(w[w.Length - 1]);
                 }
                 Player.Frame(Step);
                 break;

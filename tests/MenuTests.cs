@@ -140,14 +140,16 @@ public class MenuTests {
         bool cancelled = false;
         exit.SetClickedCancel(() => cancelled = true);
 
-        Game.Do("call ExitAdManager Show", "wait 0.5", "call ExitAdManager ClickedBanner");
+        Game.Do("call ExitAdManager Show");
         UITexture banner = Game.Find<UITexture>("ExitAd");
+        Game.Until(() => banner.enabled);
+        Game.Do("call ExitAdManager ClickedBanner");
         Assert.True(banner.enabled);
         string link = banner.mainTexture.name.EndsWith("exitad1.png") ? "example.puzzle" : "example.flight";
         Assert.EndsWith(link, Game.Printed.Trim());
 
         exit.ad.Show("http://downloads.example/RP3D/SRG/Android/missing.png", "http://store.example/");
-        Game.Do("wait 0.5");
+        Game.Until(() => Game.Printed.Contains("DownloadAd : "));
         Assert.False(banner.enabled);
 
         Game.Do("call ExitAdManager ClickedCancel");

@@ -57,7 +57,7 @@ public class Config : MonoBehaviour
             const string DEFAULT_COMMENT = "#";		// 주석 표시
 			
 			// 覆盖解析时currentSection
-            var currentSection = string.Empty;
+            string currentSection = null;
             string[] data = null;
 			
             // 行単位で分解

@@ -116,7 +116,7 @@ public class DFCircleButton : DFButton
 					// makes Acos NaN, hence the reset.
 					float radian = Mathf.Acos(dot) * Mathf.Sign(-cross.z);
 					if(float.IsNaN(radian)) radian = 0.0f;
-					angle += radian * 180/3.14f;
+					angle += radian * 180/Mathf.PI;
 					// Angle stays within ±360 degrees.
 					angle = Mathf.Min(Mathf.Max(angle, -360), 360);
 					

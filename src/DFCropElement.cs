@@ -19,7 +19,7 @@ public class DFCropElement : DFElement
 
         // The group clips drawing to rect.
         GUI.BeginGroup(rect);
-        GUI.DrawTexture(new Rect(-rtCrop.x * w_ratio, -rtCrop.y * h_ratio, w_ratio, h_ratio), texture);
+        GUI.DrawTexture(new Rect(-rtCrop.x * w_ratio, -rtCrop.y * h_ratio, texture.width * w_ratio, texture.height * h_ratio), texture);
         GUI.EndGroup();
 
         

@@ -121,6 +121,7 @@ namespace UnityEngine {
     }
 
     public static class Mathf {
+        public const float PI = (float)System.Math.PI;
         public static float Abs(float f) { return System.Math.Abs(f); }
         public static float Sign(float f) { return f >= 0 ? 1 : -1; }
         public static float Min(float a, float b) { return a < b ? a : b; }

@@ -11,6 +11,9 @@ public class MenuTests {
         Assert.Equal("http://store.example/apps/details?id=example.racing&ref=menu", SR.Config.GetValue("LinkButton", "link"));
         Assert.Equal("test", SR.Config.GetValue("AdMob", "mode"));
         Assert.DoesNotContain("parsing : [] #", Game.Printed);
+        // A key before the first [section] goes under ROOT.
+        SR.Config.gameObject.SendMessage("Parsing", "lang=en");
+        Assert.Equal("en", SR.Config.GetValue("ROOT", "lang"));
         Assert.Single(Game.Draws("texture SkyRacing-main/bttn_start-01 658.5 521 127 157"));
         Assert.Single(Game.Draws("texture http://downloads.example/RP3D/SRG/Android/banner.png 262.5 551 263 88"));
     }

@@ -68,7 +68,7 @@ public class WidgetTests {
         Send(200, 280, TouchPhase.Moved);
         Assert.Equal(90, reported, 0);
         root.Draw();
-        Assert.Contains("texture Game/bttn_retry 100 100 200 200 rotated 90.0", Player.Draws[0]);
+        Assert.Equal("texture Game/bttn_retry 100 100 200 200 rotated 90", Player.Draws[0]);
 
         Send(120, 200, TouchPhase.Moved);
         Send(200, 120, TouchPhase.Moved);
@@ -89,8 +89,9 @@ public class WidgetTests {
 
     [Fact]
     public void CropElementDrawsTheCroppedPartOverItsRect() {
-        new DFCropElement(LeftTop, new Rect(100, 50, 200, 100), new Rect(0.25f, 0, 0.75f, 1), Image).Draw();
-        Assert.Equal(new[] { "texture Game/bttn_retry 0 50 400 100" }, Player.Draws);
+        // Digits/0 is 20x32; the crop is its middle half, in its pixels.
+        new DFCropElement(LeftTop, new Rect(100, 50, 200, 100), new Rect(5, 0, 15, 32), "Digits/0").Draw();
+        Assert.Equal(new[] { "texture Digits/0 0 50 400 100" }, Player.Draws);
     }
 
     [Fact]

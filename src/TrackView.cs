@@ -8,7 +8,7 @@ public class TrackView : View {
     private int StagePosX;
     private int StagePosY;
 
-    protected TrackButton[] sbStages;
+    protected TrackButton[] tbTracks;
     public AudioClip acUI;
 
     protected AudioSource audioUI;
@@ -36,12 +36,12 @@ public class TrackView : View {
 
         DFImage b = (DFImage)view.Add(new DFImage(DFGUI.LayOut.CenterTop, new Rect(-450, 76, 267, 80), "SkyRacing_track-license/bttn-stage-01", new DFElement.delClicked(ClickedBTBack)));
 
-        sbStages = new TrackButton[5];
-        sbStages[0] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, Rect2CenterTop(313, 245, 252, 156), "SkyRacing-track/bttn-track01-01", 1, new DFElement.delClicked(ClicekdStageButton)));
-        sbStages[1] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, Rect2CenterTop(630, 245, 252, 156), "SkyRacing-track/bttn-track02-01", 2, new DFElement.delClicked(ClicekdStageButton)));
-        sbStages[2] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, Rect2CenterTop(947, 245, 252, 156), "SkyRacing-track/bttn-track03-01", 3, new DFElement.delClicked(ClicekdStageButton)));
-        sbStages[3] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, Rect2CenterTop(313, 503, 252, 156), "SkyRacing-track/bttn-track04-01", 4, new DFElement.delClicked(ClicekdStageButton)));
-        sbStages[4] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, Rect2CenterTop(630, 503, 252, 156), "SkyRacing-track/bttn-track05-01", 5, new DFElement.delClicked(ClicekdStageButton)));
+        tbTracks = new TrackButton[5];
+        tbTracks[0] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, Rect2CenterTop(313, 245, 252, 156), "SkyRacing-track/bttn-track01-01", 1, new DFElement.delClicked(ClickedTrackButton)));
+        tbTracks[1] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, Rect2CenterTop(630, 245, 252, 156), "SkyRacing-track/bttn-track02-01", 2, new DFElement.delClicked(ClickedTrackButton)));
+        tbTracks[2] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, Rect2CenterTop(947, 245, 252, 156), "SkyRacing-track/bttn-track03-01", 3, new DFElement.delClicked(ClickedTrackButton)));
+        tbTracks[3] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, Rect2CenterTop(313, 503, 252, 156), "SkyRacing-track/bttn-track04-01", 4, new DFElement.delClicked(ClickedTrackButton)));
+        tbTracks[4] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, Rect2CenterTop(630, 503, 252, 156), "SkyRacing-track/bttn-track05-01", 5, new DFElement.delClicked(ClickedTrackButton)));
 
         Unlock();
 
@@ -64,12 +64,12 @@ public class TrackView : View {
 
         // Stages already cleared unlock all of their tracks.
         if (SR.currentStage < unlockStage) {
-            unlockTrack = sbStages.Length;
+            unlockTrack = tbTracks.Length;
         }
 
         for (int i = 0; i < unlockTrack; i++) {
-            if (i < sbStages.Length && sbStages[i] != null) {
-                sbStages[i].ShowLock(false);
+            if (i < tbTracks.Length && tbTracks[i] != null) {
+                tbTracks[i].ShowLock(false);
             }
         }
     }
@@ -87,8 +87,8 @@ public class TrackView : View {
     /// currentTrack is set even when the tile is locked, but the scene loads only for unlocked
     /// tiles.
     /// </summary>
-    protected void ClicekdStageButton(DFElement e) {
-        Debug.Log("ClicekdStageButton");
+    protected void ClickedTrackButton(DFElement e) {
+        Debug.Log("ClickedTrackButton");
         audioUI.Play();
 
         TrackButton b = (TrackButton)e;
@@ -104,6 +104,6 @@ public class TrackView : View {
 
 		// maxTrack follows the size of this view's tile array, which is 5 here and 6 in
 		// TrackView2.
-		SR.maxTrack = sbStages.Length;
+		SR.maxTrack = tbTracks.Length;
     }
 }

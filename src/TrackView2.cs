@@ -20,14 +20,14 @@ public class TrackView2 : TrackView {
 
         DFImage b = (DFImage)view.Add(new DFImage(DFGUI.LayOut.CenterTop, new Rect(-450, 76, 267, 80), "SkyRacing_track-license/bttn-stage-01", new DFElement.delClicked(ClickedBTBack)));
 
-        sbStages = new TrackButton[6];
-        sbStages[0] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, new Rect(-409, 213, 252, 156), "SkyRacing-track/bttn-track01-01", 1, new DFElement.delClicked(ClicekdStageButton)));
-        sbStages[1] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, new Rect(-308, 379, 252, 156), "SkyRacing-track/bttn-track02-01", 2, new DFElement.delClicked(ClicekdStageButton)));
-        sbStages[2] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, new Rect(-36, 176, 252, 156), "SkyRacing-track/bttn-track03-01", 3, new DFElement.delClicked(ClicekdStageButton)));
-        sbStages[3] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, new Rect(266, 227, 252, 156), "SkyRacing-track/bttn-track04-01", 4, new DFElement.delClicked(ClicekdStageButton)));
-        sbStages[4] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, new Rect(408, 408, 252, 156), "SkyRacing-track/bttn-track05-01", 5, new DFElement.delClicked(ClicekdStageButton)));
+        tbTracks = new TrackButton[6];
+        tbTracks[0] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, new Rect(-409, 213, 252, 156), "SkyRacing-track/bttn-track01-01", 1, new DFElement.delClicked(ClickedTrackButton)));
+        tbTracks[1] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, new Rect(-308, 379, 252, 156), "SkyRacing-track/bttn-track02-01", 2, new DFElement.delClicked(ClickedTrackButton)));
+        tbTracks[2] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, new Rect(-36, 176, 252, 156), "SkyRacing-track/bttn-track03-01", 3, new DFElement.delClicked(ClickedTrackButton)));
+        tbTracks[3] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, new Rect(266, 227, 252, 156), "SkyRacing-track/bttn-track04-01", 4, new DFElement.delClicked(ClickedTrackButton)));
+        tbTracks[4] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, new Rect(408, 408, 252, 156), "SkyRacing-track/bttn-track05-01", 5, new DFElement.delClicked(ClickedTrackButton)));
         // The sixth tile is track 6, unlocked by the same count rule as the others.
-        sbStages[5] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, new Rect(7, 437, 252, 156), "SkyRacing-track/bttn-track_all-01", 6, new DFElement.delClicked(ClicekdStageButton)));
+        tbTracks[5] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, new Rect(7, 437, 252, 156), "SkyRacing-track/bttn-track_all-01", 6, new DFElement.delClicked(ClickedTrackButton)));
 
         Unlock();
 

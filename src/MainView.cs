@@ -22,7 +22,7 @@ public class MainView : View {
             DFElement bg = new DFElement(DFGUI.LayOut.Center, new Rect(0, 0, 1424, 800), "SkyRacing-main/background_main-001");
             view.Add(bg);
 
-            DFImage img = (DFImage)view.Add(new DFImage(DFGUI.LayOut.CenterTop, new Rect(10, 521, 127, 157), "SkyRacing-main/bttn_start-01", new DFElement.delClicked(ClickedStartButton)));
+            view.Add(new DFImage(DFGUI.LayOut.CenterTop, new Rect(10, 521, 127, 157), "SkyRacing-main/bttn_start-01", new DFElement.delClicked(ClickedStartButton)));
 
             // The Facebook button is added only when no ChinaVersion prefab exists in Resources.
             if (null == Resources.Load("Prefabs/ChinaVersion")) {

@@ -19,10 +19,10 @@ public class StageView : View {
         DFElement bg = new DFElement(DFGUI.LayOut.Center, new Rect(0, 0, 1424, 800), "SkyRacing_stage/SkyRacing-stage_background_01");
         view.Add(bg);
 
-        DFElement t = (DFElement)view.Add(new DFElement(DFGUI.LayOut.CenterTop, new Rect(-94, 15, 480, 60), "SkyRacing_stage/SkyRacing-stage_stage bar"));
+        DFElement t = view.Add(new DFElement(DFGUI.LayOut.CenterTop, new Rect(-94, 15, 480, 60), "SkyRacing_stage/SkyRacing-stage_stage bar"));
         t.Add(new DFElement(DFGUI.LayOut.LeftTop, new Rect(422, 0, 294, 60), "SkyRacing_stage/SkyRacing-stage_empty bar"));
 
-        DFImage b = (DFImage)view.Add(new DFImage(DFGUI.LayOut.CenterTop, new Rect(-450, 76, 267, 80), "SkyRacing_stage/SkyRacing-stage_main_01", new DFElement.delClicked(ClickedGoMain)));
+        view.Add(new DFImage(DFGUI.LayOut.CenterTop, new Rect(-450, 76, 267, 80), "SkyRacing_stage/SkyRacing-stage_main_01", new DFElement.delClicked(ClickedGoMain)));
 
         sbStages = new StageButton[4];
         sbStages[0] = (StageButton)view.Add(new StageButton(DFGUI.LayOut.CenterTop, new Rect(-431, 221, 239, 286), "SkyRacing_stage/SkyRacing-stage_license", 0, false, new DFElement.delClicked(ClickedStage)));

@@ -31,10 +31,10 @@ public class TrackView : View {
         DFElement bg = new DFElement(DFGUI.LayOut.Center, new Rect(0, 0, 1424, 800), "SkyRacing_track-license/track_background(license)-01");
         view.Add(bg);
 
-        DFElement t = (DFElement)view.Add(new DFElement(DFGUI.LayOut.CenterTop, new Rect(-94, 15, 480, 60), "SkyRacing-track/track-01"));
+        DFElement t = view.Add(new DFElement(DFGUI.LayOut.CenterTop, new Rect(-94, 15, 480, 60), "SkyRacing-track/track-01"));
         t.Add(new DFElement(DFGUI.LayOut.LeftTop, new Rect(422, 0, 294, 60), "SkyRacing_track-license/stage_license-001"));
 
-        DFImage b = (DFImage)view.Add(new DFImage(DFGUI.LayOut.CenterTop, new Rect(-450, 76, 267, 80), "SkyRacing_track-license/bttn-stage-01", new DFElement.delClicked(ClickedBTBack)));
+        view.Add(new DFImage(DFGUI.LayOut.CenterTop, new Rect(-450, 76, 267, 80), "SkyRacing_track-license/bttn-stage-01", new DFElement.delClicked(ClickedBTBack)));
 
         tbTracks = new TrackButton[5];
         tbTracks[0] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, Rect2CenterTop(313, 245, 252, 156), "SkyRacing-track/bttn-track01-01", 1, new DFElement.delClicked(ClickedTrackButton)));

@@ -15,10 +15,10 @@ public class TrackView2 : TrackView {
         DFElement bg = new DFElement(DFGUI.LayOut.Center, new Rect(0, 0, 1424, 800), "SkyRacing-track/track_background-02");
         view.Add(bg);
 
-        DFElement t = (DFElement)view.Add(new DFElement(DFGUI.LayOut.CenterTop, new Rect(-94, 15, 480, 60), "SkyRacing-track/track-01"));
+        DFElement t = view.Add(new DFElement(DFGUI.LayOut.CenterTop, new Rect(-94, 15, 480, 60), "SkyRacing-track/track-01"));
         t.Add(new DFElement(DFGUI.LayOut.LeftTop, new Rect(422, 0, 294, 60), "SkyRacing-track/stage_empty-001"));
 
-        DFImage b = (DFImage)view.Add(new DFImage(DFGUI.LayOut.CenterTop, new Rect(-450, 76, 267, 80), "SkyRacing_track-license/bttn-stage-01", new DFElement.delClicked(ClickedBTBack)));
+        view.Add(new DFImage(DFGUI.LayOut.CenterTop, new Rect(-450, 76, 267, 80), "SkyRacing_track-license/bttn-stage-01", new DFElement.delClicked(ClickedBTBack)));
 
         tbTracks = new TrackButton[6];
         tbTracks[0] = (TrackButton)view.Add(new TrackButton(DFGUI.LayOut.CenterTop, new Rect(-409, 213, 252, 156), "SkyRacing-track/bttn-track01-01", 1, new DFElement.delClicked(ClickedTrackButton)));

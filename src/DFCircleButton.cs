@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class DFCircleButton : DFButton
 {
-	public delegate void delChangedAngle(float anlge);
+	public delegate void delChangedAngle(float angle);
 	private delClicked delUp;
 	private delClicked delDown;
 	private delClicked delMove;
@@ -17,7 +17,7 @@ public class DFCircleButton : DFButton
 	float angle=0;
 	float aps=360;
 	
-	Vector3 oldPosistion;
+	Vector3 oldPosition;
 	
 	public DFCircleButton(DFGUI.LayOut layout, Rect rect, int radius, string imageName, delClicked delDown, delClicked delUp, delClicked delMove, delClicked function=null) : base(layout, rect, imageName, function,DFButton.Phase.Click)
 	{
@@ -77,7 +77,7 @@ public class DFCircleButton : DFButton
 					// Only this touch is followed; moves and ends of other touches are ignored.
 					id = touch.id;
 					delDown(this);
-					oldPosistion = pos;
+					oldPosition = pos;
 				}
 
 				if(touch.id == id && touch.phase == DFTouch.TouchPhase.Ended)
@@ -104,7 +104,7 @@ public class DFCircleButton : DFButton
 			
 			if(touch.id == id && touch.phase == DFTouch.TouchPhase.Moved)
 			{
-					Vector3 v1 = oldPosistion-center;
+					Vector3 v1 = oldPosition-center;
 					Vector3 v2 = new Vector3(touch.position.x, touch.position.y) - center;
 					v1.Normalize(); 
 					v2.Normalize();
@@ -120,7 +120,7 @@ public class DFCircleButton : DFButton
 					// Angle stays within ±360 degrees.
 					angle = Mathf.Min(Mathf.Max(angle, -360), 360);
 					
-					oldPosistion = pos;
+					oldPosition = pos;
 
 					if(ChangedAngle != null) ChangedAngle(angle);
 					return true;

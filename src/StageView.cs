@@ -29,7 +29,7 @@ public class StageView : View {
         sbStages[1] = (StageButton)view.Add(new StageButton(DFGUI.LayOut.CenterTop, new Rect(-139, 221, 239, 286), "SkyRacing_stage/SkyRacing-stage_stage01", 1, false, new DFElement.delClicked(ClickedStage)));
         sbStages[2] = (StageButton)view.Add(new StageButton(DFGUI.LayOut.CenterTop, new Rect(153, 221, 239, 286), "SkyRacing_stage/SkyRacing-stage_stage02", 2, false, new DFElement.delClicked(ClickedStage)));
         // The last tile has no click handler and is marked coming soon.
-        sbStages[3] = (StageButton)view.Add(new StageButton(DFGUI.LayOut.CenterTop, new Rect(445, 221, 239, 286), "SkyRacing_stage/SkyRacing-stage_stage03", 3, true, null)); //This stage is comming soon
+        sbStages[3] = (StageButton)view.Add(new StageButton(DFGUI.LayOut.CenterTop, new Rect(445, 221, 239, 286), "SkyRacing_stage/SkyRacing-stage_stage03", 3, true, null)); //This stage is coming soon
 
         Unlock();
 

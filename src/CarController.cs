@@ -9,7 +9,7 @@ public class CarController : MonoBehaviour {
 	Gyroscope gyro;
 	Quaternion transquat;
 	
-	public bool useKeyborkd;
+	public bool useKeyboard;
 	public bool useKeyHandler;
 	
 	public float maxSteer = 0.5f;
@@ -25,10 +25,10 @@ public class CarController : MonoBehaviour {
 		if(collider.tag == "Out")
 		{
 			int demage = 0; 
-			var ai = (collider.gameObject.GetComponent(typeof(CollisionController)) as CollisionController);
-			if(ai)
+			var collisionController = collider.gameObject.GetComponent(typeof(CollisionController)) as CollisionController;
+			if(collisionController)
 			{
-				demage = ai.demage;
+				demage = collisionController.demage;
 			}
 			if(0 < demage)
 			{
@@ -61,22 +61,20 @@ public class CarController : MonoBehaviour {
 	{	
 
 		int demage = 0; 
-		var ai = (collisionInfo.gameObject.GetComponent(typeof(CollisionController)) as CollisionController);
-		if(ai)
+		var collisionController = collisionInfo.gameObject.GetComponent(typeof(CollisionController)) as CollisionController;
+		if(collisionController)
 		{
-			demage = ai.demage;
+			demage = collisionController.demage;
 		}
 	}
 	
 	void GetInput()
 	{
 		var physModel = GetComponent<Car>();
-		var quat = transquat;
-		
-		var accelInput = quat.x;
+		var accelInput = transquat.x;
 		var throttleInput = 0.0f;
 		
-		if (useKeyborkd)
+		if (useKeyboard)
 		{
 			throttleInput = Input.GetAxis("Vertical");
 			// Throttle is all-or-nothing: 0.3 becomes 1.0, -0.005 becomes 0.
@@ -86,7 +84,7 @@ public class CarController : MonoBehaviour {
 				throttleInput = 0.0f;
 		}
 		
-		if (physModel != null && useKeyborkd)
+		if (physModel != null && useKeyboard)
 		{
 			physModel.throttle = throttleInput;
 		}
@@ -102,7 +100,7 @@ public class CarController : MonoBehaviour {
 	
 	void Start()
 	{
-		useKeyborkd = false;
+		useKeyboard = false;
 		useKeyHandler = false;
 		
 		gyro = Input.gyro;
@@ -115,7 +113,7 @@ public class CarController : MonoBehaviour {
 			car.transform.localScale = car.transform.localScale * EasyRatio;
 		}
 		
-		// Camara Setting
+		// Camera Setting
 		GameObject camera=GameObject.Find("Main Camera");
 		if(camera != null)
 		{

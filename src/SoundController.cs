@@ -16,10 +16,10 @@ public class SoundController : MonoBehaviour {
 	private int topGear = 6;
 
 	private void Awake() {
-		car = ((Car) ((Component)base.transform).GetComponent( typeof( Car ) ));
+		car = (Car)transform.GetComponent( typeof( Car ) );
 		// Awake adds its own AudioSource, replacing any DAudio set in the Inspector. It then plays
 		// D looped at DVolume.
-		this.DAudio = ((AudioSource)base.gameObject.AddComponent( typeof( AudioSource ) ));
+		this.DAudio = (AudioSource)gameObject.AddComponent( typeof( AudioSource ) );
 		this.DAudio.loop = true;
 		this.DAudio.playOnAwake = true;
 		this.DAudio.clip = this.D;
@@ -43,24 +43,24 @@ public class SoundController : MonoBehaviour {
 			return;
 		}
 
-		// Example: at value 0.5, Sinerp gives sin(π/4)·6 ≈ 4.24. num4 is 4 and the fraction left
+		// Example: at value 0.5, Sinerp gives sin(π/4)·6 ≈ 4.24. gear is 4 and the fraction left
 		// is 0.24.
-		float num3 = Sinerp( 0f, topGear, value );
-		int num4 = (int)num3;
-		num3 -= num4;
-		float num5 = num3;
-		num3 *= 0.3f;
+		float gearPosition = Sinerp( 0f, topGear, value );
+		int gear = (int)gearPosition;
+		gearPosition -= gear;
+		float gearFraction = gearPosition;
+		gearPosition *= 0.3f;
 		// 30% of the fraction always counts, plus up to 70% scaled by throttle; throttle of 0.5 or
 		// more gives the full share.
-		num3 += num5 * 0.7f * Mathf.Clamp( car.throttle * 2f, 0f, 1f );
+		gearPosition += gearFraction * 0.7f * Mathf.Clamp( car.throttle * 2f, 0f, 1f );
 	}
 
 	private float Coserp( float start, float end, float value ) {
-		return Mathf.Lerp( start, end, 1f - Mathf.Cos( ( ( value * 3.1415927f ) * 0.5f ) ) );
+		return Mathf.Lerp( start, end, 1f - Mathf.Cos( ( ( value * Mathf.PI ) * 0.5f ) ) );
 	}
 
 	private float Sinerp( float start, float end, float value ) {
-		return Mathf.Lerp( start, end, Mathf.Sin( ( ( value * 3.1415927f ) * 0.5f ) ) );
+		return Mathf.Lerp( start, end, Mathf.Sin( ( ( value * Mathf.PI ) * 0.5f ) ) );
 	}
 
 	public void SetPitch( float pitch )
@@ -68,7 +68,7 @@ public class SoundController : MonoBehaviour {
 		this.DAudio.pitch = pitch;
 	}
 
-	public void SetVolume( float pitch )
+	public void SetVolume( float volume )
 	{
 	}
 }

@@ -29,10 +29,9 @@ public class ExitAd : MonoBehaviour
     if( www.error == null )
     {
       UITexture t = gameObject.GetComponent<UITexture>();
-      t.mainTexture = (Texture)www.texture;
+      t.mainTexture = www.texture;
       
-	  UITexture t2 = GetComponent<UITexture>();
-	  t2.enabled = true;
+	  t.enabled = true;
     }
     else
     {

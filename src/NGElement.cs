@@ -50,10 +50,10 @@ namespace NG
     public void Draw()
     {
       DrawMe();
-      DrawChils();
+      DrawChilds();
     }
 
-    public virtual void DrawChils()
+    public virtual void DrawChilds()
     {
       foreach( NGElement el in childs )
         el.Draw();

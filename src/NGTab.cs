@@ -15,7 +15,7 @@ public class NGTab : NGElement
   NGElement clickedButton;    // Clicked Button
 
   // Draw childs of ui
-  public override void DrawChils()
+  public override void DrawChilds()
   {
     // The selected button is drawn last so it is painted over the others.
     if( childs.Count > 0 )

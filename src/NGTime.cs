@@ -41,11 +41,11 @@ public class NGTime : NGElement
 	/// </summary>
 	public override void DrawMe( bool showLog = false )
 	{
-		// Example: 12345 centiseconds is 123 seconds, so min 2, sec 3, milisec 45, drawn as
+		// Example: 12345 centiseconds is 123 seconds, so min 2, sec 3, centisec 45, drawn as
 		// 02:03:45.
 		int min = ( centiSecond / 100 ) / 60;
 		int sec = ( centiSecond / 100 ) % 60;
-		int milisec = centiSecond % 100;
+		int centisec = centiSecond % 100;
 
 		Rect pos = GetPosition();
         
@@ -74,9 +74,9 @@ public class NGTime : NGElement
 			x += txNum[sec % 10].width + gap;
 			NGG.DrawTextureRatio( layout, new Rect( x, pos.y, txNum[10].width, txNum[10].height ), txNum[10] );
 			x += txNum[10].width + gap;
-			NGG.DrawTextureRatio( layout, new Rect( x, pos.y, txNum[milisec / 10].width, txNum[milisec / 10].height ), txNum[milisec / 10] );
-			x += txNum[milisec / 10].width + gap;
-			NGG.DrawTextureRatio( layout, new Rect( x, pos.y, txNum[milisec % 10].width, txNum[milisec % 10].height ), txNum[milisec % 10] );
+			NGG.DrawTextureRatio( layout, new Rect( x, pos.y, txNum[centisec / 10].width, txNum[centisec / 10].height ), txNum[centisec / 10] );
+			x += txNum[centisec / 10].width + gap;
+			NGG.DrawTextureRatio( layout, new Rect( x, pos.y, txNum[centisec % 10].width, txNum[centisec % 10].height ), txNum[centisec % 10] );
 		}
 
 	}
